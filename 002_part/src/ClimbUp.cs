@@ -27,7 +27,7 @@ public class ClimbUp : MonoBehaviour {
 
 		if(cols.gameObject.tag.Equals("Player"))
 		{
-			Destroy(cols.gameObject.GetComponent <PlayerControl>());
+			Destroy(cols.gameObject.GetComponent <UnityStandardAssets.Characters.ThirdPerson.ThirdPersonUserControl>());
 			Destroy(cols.gameObject.GetComponent <Rigidbody>());
 			cols.gameObject.GetComponent <Animator>().runtimeAnimatorController=anim;
 			PlayerCam.SetActive(false);

@@ -141,7 +141,7 @@ public class EnemyAIBasic : MonoBehaviour {
 			{
 				Player_Animator.SetFloat ("Speed", 0.0f);
 			}
-		PlayerPoint_.gameObject.GetComponent <PlayerControl>().enabled=false;
+		PlayerPoint_.gameObject.GetComponent <UnityStandardAssets.Characters.ThirdPerson.ThirdPersonUserControl>().enabled=false;
 		PlayerPoint_.gameObject.GetComponent <Rigidbody>().isKinematic=true;
 
 		Alert.SetActive (false);

@@ -10,6 +10,7 @@ public class Skip : MonoBehaviour
         // Restores normal game speed on scene start, since an earlier scene may have left time
         // paused or slowed.
         Time.timeScale = 1.0f;
+        StartCoroutine(delay());
 	}
 
     IEnumerator delay()

@@ -47,6 +47,7 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 
         private void Update()
         {
+           RayCasting();
            if (!m_Jump)
             {
             }
@@ -89,6 +90,8 @@ namespace UnityStandardAssets.Characters.ThirdPerson
             anim.SetBool("attack", attack);
            // Keeps the same value as the animator's "attack" flag.
            AttackState = attack;
+           // Attacking runs the recorded target's attack, which untags it so that the ray lets it go.
+           if (attack && AttackingObject) AttackingObject.GetComponent<EnemyAIBasic>().AttackByPlayer();
         }
         void RayCasting()
         {
