@@ -115,8 +115,8 @@ namespace UnityEngine
             foreach (var c in Host.Colliders())
             {
                 var toCentre = c.transform.position - origin;
-                float along = Vector3.Dot(toCentre, d), r2 = c.radius * c.radius, off = Vector3.Dot(toCentre, toCentre) - along * along;
-                if ((layerMask & 1 << c.gameObject.layer) == 0 || Vector3.Dot(toCentre, toCentre) <= r2 || off > r2) continue;
+                float along = Vector3.Dot(toCentre, d), apart = Vector3.Dot(toCentre, toCentre), r2 = c.radius * c.radius, off = apart - along * along;
+                if ((layerMask & 1 << c.gameObject.layer) == 0 || apart <= r2 || off > r2) continue;
                 float distance = along - MathF.Sqrt(r2 - off);
                 if (distance >= 0 && distance <= maxDistance && (hitInfo.collider == null || distance < hitInfo.distance))
                     hitInfo = new RaycastHit { collider = c, distance = distance };
