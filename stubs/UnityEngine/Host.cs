@@ -46,7 +46,7 @@ namespace UnityEngine
         static List<T> Live<T>() where T : Component =>
             GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToList();
         static IEnumerable<MonoBehaviour> Behaviours() => Live<MonoBehaviour>().Where(b => b.live);
-        static void Each(string message) { foreach (var b in Behaviours()) if (b.started && b.live) b.Send(message); }
+        static void Each(string message) { foreach (var b in Behaviours()) if (b.started) b.Send(message); }
         internal static IEnumerable<Collider> Colliders() => Live<Collider>().Where(c => c.live);
 
         // Colliders are spheres at their object's position.
