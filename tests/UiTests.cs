@@ -16,6 +16,9 @@ public class UiTests : WorldTest
         for (int i = 0; i < 4; i++) Make("Child" + i, canvas);
         var line = canvas.transform.GetChild(1).gameObject;
         line.AddComponent<Typer2>().UIText = line.AddComponent<Text>();
+        var sound = line.AddComponent<AudioSource>();
+        sound.Play();
+        canvas.SetActive(false);
         var joystick = Make("Joystick");
         for (int i = 0; i < 3; i++) Make("Part" + i, joystick);
         var t = Make("Tutorial").AddComponent<Toturial_Manager>();
@@ -25,8 +28,12 @@ public class UiTests : WorldTest
         Host.Run(0.02f);
         Assert.True(canvas.activeSelf && canvas.transform.GetChild(3).gameObject.activeSelf);
         Assert.False(canvas.transform.GetChild(2).gameObject.activeSelf || steps.Any(s => s.activeSelf));
+        Host.Run(0.1f);
+        Assert.Equal("->I", line.GetComponent<Text>().text);
+        Assert.True(sound.isPlaying);
         Host.Run(3f);
         Assert.Equal("->Its Time For Tutorial!!! \n->Let's Learn How To Play!!!", line.GetComponent<Text>().text);
+        Assert.False(sound.isPlaying);
 
         t.Toturial_Click_Start();
         Assert.False(canvas.activeSelf);
@@ -85,6 +92,14 @@ public class UiTests : WorldTest
         typer.type_();
         Assert.Equal("H", text.text);
         Host.Run(0.04f);
+        Assert.Equal("Hi", text.text);
+
+        text.text = "Hello";
+        typer.type_();
+        Host.Run(0.04f);
+        text.text = "Hi";
+        typer.type_();
+        Host.Run(0.2f);
         Assert.Equal("Hi", text.text);
     }
 

@@ -15,7 +15,8 @@ public class Typer2 : MonoBehaviour
     void Start()
     {
         Time.timeScale = 1.0f;
-        type_();
+        // A caller that set the text and typed it before this Start has already started the typing.
+        if (words_ == null) type_();
     }
 
     /// <summary>
@@ -42,7 +43,9 @@ public class Typer2 : MonoBehaviour
 
     public void type_()
     {
-        // Captures the text already on UIText, and WriteText then retypes it from empty.
+        // Stops any typing still running, captures the text already on UIText, and WriteText then
+        // retypes it from empty.
+        StopAllCoroutines();
         words_ = UIText.text;
         StartCoroutine(WriteText(words_));
     }

@@ -25,7 +25,7 @@ namespace UnityEngine
                 Each("FixedUpdate");
                 Contacts();
                 Each("Update");
-                foreach (var c in running) if (c.Due) c.Resume();
+                foreach (var c in running) if (c.Due && coroutines.Contains(c)) c.Resume();
                 Each("LateUpdate");
                 Input.EndStep();
             }

@@ -122,6 +122,7 @@ namespace UnityEngine
         public void StartCoroutine(IEnumerator routine) => new Coroutine(this, routine).Resume();
         public void StartCoroutine(string methodName) =>
             StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+        public void StopAllCoroutines() => Host.coroutines.RemoveAll(c => c.owner == this);
     }
 
     public class Transform : Component, IEnumerable
@@ -166,7 +167,7 @@ namespace UnityEngine
 
     public class Coroutine
     {
-        readonly MonoBehaviour owner;
+        internal readonly MonoBehaviour owner;
         readonly IEnumerator routine;
         double wake;
 
