@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class AnimatorMovrment : MonoBehaviour {
 
-	Animator Agent_;
+	Animator Anim;
 
 	void Awake()
 	{
 	// Restores normal game speed as soon as this object wakes.
 	Time.timeScale=1;
-		Agent_ = GetComponent<Animator>();
-		Agent_.SetFloat ("Speed", 1f);
+		Anim = GetComponent<Animator>();
+		Anim.SetFloat ("Speed", 1f);
 
 
 

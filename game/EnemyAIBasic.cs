@@ -25,7 +25,7 @@ public class EnemyAIBasic : MonoBehaviour {
 	Animation SliderAnim;
 	Animator Player_Animator;
 	Animator Self_Animations;
-	private SWS.splineMove homove_;
+	private SWS.splineMove mover_;
 	float distance;
 	[HideInInspector]
 	bool isFinal=false;
@@ -46,7 +46,7 @@ public class EnemyAIBasic : MonoBehaviour {
 
 		if(GetComponent<SWS.splineMove>())
 		{
-		homove_= GetComponent<SWS.splineMove>();
+		mover_= GetComponent<SWS.splineMove>();
 
 
 		}
@@ -145,9 +145,9 @@ public class EnemyAIBasic : MonoBehaviour {
 		PlayerPoint_.gameObject.GetComponent <Rigidbody>().isKinematic=true;
 
 		Alert.SetActive (false);
-		// homove_ is set only when a splineMove exists, and this call needs one.
-		homove_.Pause();
-		Destroy (homove_);
+		// mover_ is set only when a splineMove exists, and this call needs one.
+		mover_.Pause();
+		Destroy (mover_);
 		Destroy (GetComponent<SWS.MoveAnimator>());
 		Player_Cams.SetActive (false);
 		LookAtAngles();
@@ -202,8 +202,8 @@ public class EnemyAIBasic : MonoBehaviour {
 				Self_Animations.SetBool("shoot",false);
 				GetComponentInParent <LevelEnemiesMgr>().UpdateKillStatus ();
 			StartCoroutine("delayinCollider");
-			homove_.Pause();
-			Destroy (homove_);
+			mover_.Pause();
+			Destroy (mover_);
 			Destroy (GetComponent<SWS.MoveAnimator>());
 			Destroy(GetComponentInChildren <alertInformer>());
 			isFinal=true;

@@ -32,9 +32,9 @@ public class LevelObjectives : MonoBehaviour
 
     }
 
-    void OnTriggerEnter(Collider stay)
+    void OnTriggerEnter(Collider cols)
     {
-        if (stay.gameObject.tag == "Player")
+        if (cols.gameObject.tag == "Player")
         {
             Debug.Log("Player");
             if (NextTarget != null)
@@ -68,7 +68,7 @@ public class LevelObjectives : MonoBehaviour
               
 			}
         }
-        if(stay.gameObject.tag=="Vehicle" && isLatTraget)
+        if(cols.gameObject.tag=="Vehicle" && isLatTraget)
         {
            
         }
